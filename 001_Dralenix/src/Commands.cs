@@ -1,0 +1,105 @@
+using System;
+using System.Windows.Forms;
+
+namespace Dralenix
+{
+	/// <summary>
+	/// Statements are counted per line: a line holding any of ; { } ends one statement, however
+	/// many delimiters it has, and the statement runs to the start of the next line.
+	/// </summary>
+	public class Commands
+	{
+		private static char[] cmdDelimiters = new char[]{';', '{', '}'};
+		private int nCmd;
+		private int[] selStart;
+		public  int iCmdCurrent;
+		private string[] cmdlist;
+		
+		public Commands(TextBoxBase code)
+		{
+			string[] lines = code.Lines;
+			foreach (string line in lines) {
+				if (line.IndexOfAny(Commands.cmdDelimiters) >= 0) {
+					nCmd = nCmd + 1;
+				}
+			}
+			if (nCmd == 0) { return; }
+			
+			// A trailing newline gives the last delimiter line a following line, so
+			// GetFirstCharIndexFromLine(i + 1) yields its start.
+			if (lines[lines.Length-1].Length > 0) { code.AppendText("\n"); }
+			// Splitting per character, not per line, so cmdlist entries can differ from selStart
+			// spans when a line has several delimiters.
+			cmdlist = code.Text.Split(cmdDelimiters);
+			selStart = new int[nCmd + 1];
+			selStart[0] = -1;
+			int index = 0;
+			for (int i=0; i<lines.Length; i++) {
+				if (selStart[0] == -1) {
+					selStart[0] = code.GetFirstCharIndexFromLine(i);
+				}
+				if (lines[i].IndexOfAny(Commands.cmdDelimiters) >= 0) {
+					index = index + 1;
+					selStart[index] = code.GetFirstCharIndexFromLine(i + 1);
+				}
+			}
+		}
+
+		public void SelectCommandByTextSelection(TextBoxBase text, int editMode)
+		{
+			int i;
+
+			if (nCmd == 0) { return; }
+			
+			for(i=0; i<nCmd; i++) {
+				if (text.SelectionStart < selStart[i+1]) { break; }
+			}
+			// Mode 0 puts the caret at the statement start, 1 selects it, 2 puts the caret after
+			// it.
+			if (editMode == 0) {
+				text.Select(selStart[i], 0);
+			} else if (editMode == 1) {
+				if (i < nCmd) {
+					text.Select(selStart[i], selStart[i+1] - selStart[i]);
+				} else {
+					text.Select(selStart[i], 0);
+				}
+			} else if (editMode == 2) {
+				if (i < nCmd) {
+					text.Select(selStart[i+1], 0);
+				} else {
+					text.Select(selStart[i], 0);
+				}
+			}
+			iCmdCurrent = i;
+		}
+		
+		public void SelectCommandByLineIndex(TextBoxBase text, int lineIndex)
+		{
+			int i, yypos;
+			
+			if (nCmd == 0) { return; }
+			
+			yypos = text.GetFirstCharIndexFromLine(lineIndex);
+			for(i=0; i<nCmd-1; i++) {
+				if (yypos <= selStart[i+1]) { break; }
+			}
+			text.Select(selStart[i], selStart[i+1] - selStart[i]);
+			iCmdCurrent = i;
+		}
+		
+		public string GetCmdLinked(int editMode)
+		{
+			int tmpCmdCurrent = iCmdCurrent;
+			
+			// Past the last statement in mode 2, the last statement is returned instead of an
+			// empty string.
+			if (tmpCmdCurrent >= nCmd && editMode == 2) { tmpCmdCurrent--; }
+			if (tmpCmdCurrent >= nCmd || tmpCmdCurrent < 0) {
+				return "";
+			} else {
+				return cmdlist[tmpCmdCurrent];
+			}
+		}
+	}
+}

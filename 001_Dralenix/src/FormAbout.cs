@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using System.Reflection;
+
+using Obsavia.Microtomo.Project;
+
+
+namespace Dralenix
+{
+    public partial class FormAbout : Form
+    {
+        public FormAbout()
+        {
+            InitializeComponent();
+        }
+
+        private void FormAbout_Load(object sender, EventArgs e)
+        {
+            // The version is the executing assembly's version number.
+            textBoxAbout.Text = Localization.Localize.Texts("Title") + " Version: " +
+                Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\n" +
+                Localization.Localize.Texts("aboutString");
+
+            // Same icon resource as the pump form.
+            this.Icon = System.Drawing.Icon.FromHandle(Dralenix.Properties.Resources.PrivaVio.GetHicon());
+
+        }
+    }
+    
+}

@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using Obdalia;
+
+namespace MtExecCS
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Console.WriteLine(Console.Title);
+            // The console title is read as a file path, and only its folder goes to Init.
+            FileInfo fi = new FileInfo(Console.Title);
+            Console.WriteLine(fi.DirectoryName);
+
+            CMtAppProp m_prop = new CMtAppProp();
+            m_prop.drvMode = 0;
+            m_prop.execMode = 0;
+            m_prop.g3Mode = 0;
+            m_prop.initialLang = 69;
+            m_prop.msgBoxStyle = (uint)0x040000;
+            m_prop.peekMode = 0;
+            m_prop.traceMode = 2;
+            m_prop.useDelegates = 0;
+
+            Mtasc.Init(fi.DirectoryName, "MtExec", m_prop);
+
+            if (args.GetLength(0) > 0)
+            {
+                Console.WriteLine(args[0]);
+
+                String cmd = args[0];
+                // Backslashes are doubled because the path goes inside a quoted fcall string.
+                cmd = cmd.Replace("\\", "\\\\");
+                Mtasc.Exec(String.Format("fcall \"{0}\"", cmd));
+            }
+
+            // Close runs whether or not a script was given.
+            Mtasc.Close();
+        }
+    }
+}

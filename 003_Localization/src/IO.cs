@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+namespace Localization
+{
+    public static class IO
+    {
+        const string EXTENSION = "lang";
+
+        public static void Load()
+        {
+            Console.WriteLine("Localization.IO.Load called");
+            // Only the top level of the working folder is scanned, not subfolders.
+            string[] files = Directory.GetFiles(Directory.GetCurrentDirectory());
+            foreach (string file in files)
+            {
+                // Any path containing ".lang" anywhere matches, not just the extension.
+                if (file.Contains(".lang"))
+                {
+                    // Project name is the file name up to its first dot, so "Game.en.lang" becomes
+                    // "Game".
+                    var trough = file.Split('\\');
+                    string[] ads = trough[trough.Length - 1].Split('.');
+                    string name = ads[0];
+                    Data.Project proj = new Data.Project(name);
+                    StreamReader sr = new StreamReader(file);
+                    Data.Project.Key cur_key = null;
+                    while (!sr.EndOfStream)
+                    {
+                        var line = sr.ReadLine();
+                        // Any line with "<" starts a new key; all angle brackets are stripped, so
+                        // "<title>" names key "title".
+                        if (line.Contains("<"))
+                        {
+                            string key = line;
+                            key = key.Replace("<", "");
+                            key = key.Replace(">", "");
+                            // The previous key is committed only when the next one begins; the
+                            // last is added after the loop.
+                            if (cur_key != null)
+                            {
+                                proj.Keys.Add(cur_key);
+                            }
+                            cur_key = new Data.Project.Key(key);
+                        }
+                        else if (line.Contains(":"))
+                        {
+                            // Splits on the first colon only, so "en:a:b" stores "a:b" for "en". A
+                            // text line before any key throws.
+                            var parts = line.Split(new[] { ':' }, 2);
+                            var lang = parts[0];
+                            var text = parts[1];
+                            cur_key.data.Add(lang, text);
+                        }
+                    }
+                    // A file with no key adds a null entry here.
+                    proj.Keys.Add(cur_key);
+                    Data.Projects.Add(proj);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Threading;
+using System.IO;
+using System.Collections.Generic;
+using System.Text;
+
+namespace Logging
+{
+	public class Logger
+	{
+		private int delay = 1000;
+		private bool append = true;
+		private bool running = false;
+		private string loggingPath;
+		private Thread worker;
+		private object messageLock;
+
+		private List<string> messageQueue;
+
+		public Logger( string logFilePath )
+			: this( logFilePath, true, 1000 )
+		{
+		}
+
+		public Logger( string logFilePath, bool append )
+			: this( logFilePath, append, 1000 )
+		{
+		}
+		
+		public Logger( string logFilePath, bool append, int delay ) 
+		{
+			this.loggingPath = logFilePath;
+			this.append = append;
+			this.delay = delay;
+			
+			messageLock = new object();
+			messageQueue = new List<string>();
+			
+			// A thread can be started only once, so calling Start after Stop throws.
+			worker = new Thread(new ThreadStart(this.work));
+			worker.IsBackground = true;
+			worker.Name = "LoggingThread";
+		}
+		
+		public void Start()
+		{
+			if( running == false ) 
+			{
+				worker.Start();
+				running = true;
+			}
+		}
+		
+		public void Stop()
+		{
+			if( running == true ) 
+			{
+				lock( messageLock ) 
+				{
+					// Aborting while holding messageLock means the worker cannot be mid-write when
+					// the abort lands; it is sitting in Sleep or waiting for the lock.
+					worker.Abort();
+					running = false;
+				}
+			}
+		}
+		
+		public void AddMessage( string message )
+		{
+			lock( messageLock ) 
+			{
+				// Each entry is stamped when it is queued, not when it is written.
+				messageQueue.Add( DateTime.Now + " - " + message );
+			}
+		}
+		
+		private void work() 
+		{
+			while( true )
+			{
+				lock( messageLock )
+				{
+					if( messageQueue.Count > 0 ) 
+					{
+						// With append false, each batch reopens the file in overwrite mode, so
+						// only the most recent batch survives.
+						StreamWriter writer = new StreamWriter( loggingPath, append, Encoding.UTF8 );
+						
+						foreach( string entry in messageQueue ) 
+						{
+							writer.WriteLine( entry );
+						}
+						
+						messageQueue.Clear();
+						
+						writer.Flush();
+						writer.Close();
+					}
+				}
+				
+				Thread.Sleep( delay );
+			}
+		}
+	}
+}
