@@ -8,9 +8,11 @@ namespace MtExecCS
     {
         static void Main(string[] args)
         {
-            Console.WriteLine(Console.Title);
+            // Under Mono the title reads empty; on Windows it holds the program's path.
+            string title = Console.Title != "" ? Console.Title : System.Reflection.Assembly.GetEntryAssembly().Location;
+            Console.WriteLine(title);
             // The console title is read as a file path, and only its folder goes to Init.
-            FileInfo fi = new FileInfo(Console.Title);
+            FileInfo fi = new FileInfo(title);
             Console.WriteLine(fi.DirectoryName);
 
             CMtAppProp m_prop = new CMtAppProp();

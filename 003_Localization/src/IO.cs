@@ -21,7 +21,7 @@ namespace Localization
                 {
                     // Project name is the file name up to its first dot, so "Game.en.lang" becomes
                     // "Game".
-                    var trough = file.Split('\\');
+                    var trough = file.Split('\\', Path.DirectorySeparatorChar);
                     string[] ads = trough[trough.Length - 1].Split('.');
                     string name = ads[0];
                     Data.Project proj = new Data.Project(name);
