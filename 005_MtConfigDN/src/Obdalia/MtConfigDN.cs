@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Drawing;
 using System.Resources;
+using System.IO;
+using System.Xml;
 using Obdalia;
 
 namespace Obdalia
@@ -59,7 +61,58 @@ namespace Obdalia
 			}
 			return font;
 		}
-		
+
+		/// <summary>
+		/// Position and size, and the splitter of a SplitContainer, are kept per control name and
+		/// index in ControlPositions.xml in the program folder.
+		/// </summary>
+		static XmlElement XmlControlPosition(XmlDocument doc, Control c, int index, bool create)
+		{
+			string file = Path.Combine(Application.StartupPath, "ControlPositions.xml");
+			if (File.Exists(file))
+				doc.Load(file);
+			else
+				doc.AppendChild(doc.CreateElement("ControlPositions"));
+			XmlElement e = (XmlElement)doc.DocumentElement.SelectSingleNode(string.Format("Control[@name='{0}' and @index='{1}']", c.Name, index));
+			if (e == null && create)
+			{
+				e = doc.CreateElement("Control");
+				e.SetAttribute("name", c.Name);
+				e.SetAttribute("index", index.ToString());
+				doc.DocumentElement.AppendChild(e);
+			}
+			return e;
+		}
+
+		/// <summary>
+		/// With no saved entry the control stays as it is.
+		/// </summary>
+		public static void XmlReadControlPosition(Control c, int index)
+		{
+			XmlElement e = XmlControlPosition(new XmlDocument(), c, index, false);
+			if (e == null)
+				return;
+			c.Bounds = new Rectangle(int.Parse(e.GetAttribute("x")), int.Parse(e.GetAttribute("y")), int.Parse(e.GetAttribute("width")), int.Parse(e.GetAttribute("height")));
+			if (c is SplitContainer && e.HasAttribute("splitter"))
+				((SplitContainer)c).SplitterDistance = int.Parse(e.GetAttribute("splitter"));
+		}
+
+		/// <summary>
+		/// A maximized or minimized form saves the bounds it has when restored.
+		/// </summary>
+		public static void XmlSaveControlPosition(Control c, int index)
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlElement e = XmlControlPosition(doc, c, index, true);
+			Rectangle b = (c is Form && ((Form)c).WindowState != FormWindowState.Normal) ? ((Form)c).RestoreBounds : c.Bounds;
+			e.SetAttribute("x", b.X.ToString());
+			e.SetAttribute("y", b.Y.ToString());
+			e.SetAttribute("width", b.Width.ToString());
+			e.SetAttribute("height", b.Height.ToString());
+			if (c is SplitContainer)
+				e.SetAttribute("splitter", ((SplitContainer)c).SplitterDistance.ToString());
+			doc.Save(Path.Combine(Application.StartupPath, "ControlPositions.xml"));
+		}
 	}
 }
 

@@ -185,8 +185,8 @@ namespace MtConfigDN.LAA
                 // Each value is written by its own call. If a later call throws, the earlier
                 // values stay written.
                 MtascX.SmcExec("MtApp.xml.MtDrv.laa.v0.PIDFrq._Mt2Xml " + pid.ToString());
-                MtascX.SmcExec("MtApp.xml.MtDrv.laa.v0.BackgrFrq._Mt2Xml " + backgr.ToString() + "\"");
-                MtascX.SmcExec("MtApp.xml.MtDrv.laa.v0.BackgrWait._Mt2Xml " + backgrw.ToString() + "\"");
+                MtascX.SmcExec("MtApp.xml.MtDrv.laa.v0.BackgrFrq._Mt2Xml " + backgr.ToString());
+                MtascX.SmcExec("MtApp.xml.MtDrv.laa.v0.BackgrWait._Mt2Xml " + backgrw.ToString());
             }
             catch
             {

@@ -1,0 +1,9 @@
+namespace MtConfigDN.FAG
+{
+    /// <summary>
+    /// Configuration page with nothing beyond the TrvPanelForm base.
+    /// </summary>
+    public class McLimMinMax : TrvPanelForm
+    {
+    }
+}
