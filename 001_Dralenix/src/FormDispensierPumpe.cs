@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using Obsavia.Microtomo.Project;
 
 namespace Dralenix
 {

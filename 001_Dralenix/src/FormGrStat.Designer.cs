@@ -362,6 +362,9 @@ namespace Dralenix
             this.pboxShapes.Size = new System.Drawing.Size(292, 82);
             this.pboxShapes.TabIndex = 30;
             this.pboxShapes.TabStop = false;
+            this.pboxShapes.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pboxShapes_MouseDown);
+            this.pboxShapes.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pboxShapes_MouseMove);
+            this.pboxShapes.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pboxShapes_MouseUp);
             // 
             // pboxOc
             // 

@@ -711,6 +711,27 @@ namespace Dralenix
             }
         }
 
+        /// <summary>Ein Ziehen in der Zeichenfläche verschiebt die Ansicht</summary>
+        private void pboxShapes_MouseDown(object sender, MouseEventArgs e)
+        {
+            // The press position becomes the start of the drag.
+            g3view.MouseMove(e.Location);
+            g3view.mouseDown = true;
+        }
+
+        private void pboxShapes_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (g3view != null)
+            {
+                g3view.MouseMove(e.Location);
+            }
+        }
+
+        private void pboxShapes_MouseUp(object sender, MouseEventArgs e)
+        {
+            g3view.mouseDown = false;
+        }
+
         private void pboxOc_SizeChanged(object sender, EventArgs e)
         {
             if (g3view != null)

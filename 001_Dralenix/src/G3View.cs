@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Obdalia.Mtasc;
+using static Obdalia.Mtasc;
 
 namespace Dralenix
 {

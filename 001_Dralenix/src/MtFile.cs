@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 using Localization;
-using Obdalia.Mtasc;
+using static Obdalia.Mtasc;
 
 namespace Dralenix
 {

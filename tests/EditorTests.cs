@@ -1,0 +1,178 @@
+using System;
+using System.Windows.Forms;
+using Dralenix;
+using Obdalia;
+using Xunit;
+
+namespace Tests
+{
+    public class EditorTests
+    {
+        const string Program = "A 1;\nB 2\n  3;\nC 4;\n";
+
+        static EditorTests()
+        {
+            Mtasc.Init(AppDomain.CurrentDomain.BaseDirectory, "Dralenix", new CMtAppProp());
+            IO.vDim = 3;
+        }
+
+        static FormEdit OpenEditor(string text, int caret)
+        {
+            FormEdit editor = new FormEdit(null, 0);
+            editor.Show();
+            TextBox code = (TextBox)editor.Controls["textBoxCode"];
+            code.Text = text;
+            code.Select(caret, 0);
+            editor.modified = false;
+            return editor;
+        }
+
+        static string Code(FormEdit editor)
+        {
+            return editor.Controls["textBoxCode"].Text;
+        }
+
+        static void Click(Form form, string button)
+        {
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void CommandsSelectTheStatementAtTheCaretInEachMode()
+        {
+            using (Form host = new Form())
+            {
+                TextBox tb = new TextBox { Multiline = true };
+                host.Controls.Add(tb);
+                host.Show();
+                tb.Text = Program;
+                int inB = Program.IndexOf("B 2") + 1;
+                int startB = Program.IndexOf("B 2"), startC = Program.IndexOf("C 4");
+
+                Commands cmds = new Commands(tb);
+                tb.Select(inB, 0);
+                cmds.SelectCommandByTextSelection(tb, 0);
+                Assert.Equal(startB, tb.SelectionStart);
+                Assert.Equal(0, tb.SelectionLength);
+
+                tb.Select(inB, 0);
+                cmds.SelectCommandByTextSelection(tb, 1);
+                Assert.Equal("B 2\n  3;\n", tb.SelectedText);
+                Assert.Equal("B 2\n  3", cmds.GetCmdLinked(1).Trim());
+
+                tb.Select(inB, 0);
+                cmds.SelectCommandByTextSelection(tb, 2);
+                Assert.Equal(startC, tb.SelectionStart);
+
+                tb.Text = "no statement here";
+                Commands none = new Commands(tb);
+                none.SelectCommandByTextSelection(tb, 1);
+                Assert.Equal("", none.GetCmdLinked(1));
+            }
+        }
+
+        [Fact]
+        public void ArcOkInsertsItsStatementAndCancelInsertsNothing()
+        {
+            FormEdit editor = OpenEditor(Program, Program.Length);
+            try
+            {
+                FormArc arc = new FormArc();
+                arc.Show();
+                Assert.False(editor.Controls["textBoxCode"].Enabled);
+                Click(arc, "buttonOk");
+                // "C 4", the statement before the caret, gives the ParamSet.
+                Assert.StartsWith(Program + "Arc 4", Code(editor).Replace("\r", ""));
+                Assert.EndsWith("0.00 ;\n", Code(editor).Replace("\r", ""));
+                Assert.True(editor.Controls["textBoxCode"].Enabled);
+
+                string before = Code(editor);
+                FormArc cancelled = new FormArc();
+                cancelled.Show();
+                Click(cancelled, "buttonCancel");
+                Assert.Equal(before, Code(editor));
+                Assert.True(editor.Controls["textBoxCode"].Enabled);
+            }
+            finally
+            {
+                editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MoveToTakesItsFlagsFromTheStatementAndHandsBackItsCode()
+        {
+            FormEdit editor = OpenEditor(Program, 0);
+            Mt.Exec("cmdData.parami = 2");
+            try
+            {
+                FormMoveTo moveTo = new FormMoveTo();
+                moveTo.inputCmd = "MoveTo 1 \"X1Y0Z1\" \"CS2\"";
+                moveTo.Show();
+                Assert.True(((CheckBox)moveTo.Controls["checkBoxUseX"]).Checked);
+                Assert.False(((CheckBox)moveTo.Controls["checkBoxUseY"]).Checked);
+                Assert.True(((CheckBox)moveTo.Controls["checkBoxUseZ"]).Checked);
+                Assert.Equal("Needle", moveTo.Controls["comboBoxCoordSystem"].Text);
+                Click(moveTo, "buttonOk");
+                Assert.StartsWith("MoveTo 2 \"X1Y0Z1\" \"CS2\"", Code(editor));
+
+                string before = Code(editor);
+                FormMoveTo aborted = new FormMoveTo();
+                aborted.Show();
+                Click(aborted, "buttonAbort");
+                Assert.Equal(before, Code(editor));
+            }
+            finally
+            {
+                editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CoordinateSystemOkInsertsSetCoordSysAndRequestsARedraw()
+        {
+            FormEdit editor = OpenEditor(Program, Program.Length);
+            try
+            {
+                FormRefOffset refOffset = new FormRefOffset();
+                refOffset.Show();
+                Click(refOffset, "buttonOk");
+                Assert.Contains("SetCoordSys \"X1Y1Z0\"", Code(editor));
+                Assert.Equal(1, Mt.ReadInt("CtrlGlb.redraw"));
+                Mt.Exec("CtrlGlb.redraw = 0");
+
+                string before = Code(editor);
+                FormRefOffset cancelled = new FormRefOffset();
+                cancelled.Show();
+                Click(cancelled, "buttonCancel");
+                Assert.Equal(before, Code(editor));
+            }
+            finally
+            {
+                editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AnUnchangedEditorCountsAsSaved()
+        {
+            FormEdit editor = OpenEditor(Program, 0);
+            try
+            {
+                Assert.True(IO.CheckIfSaved());
+            }
+            finally
+            {
+                editor.Dispose();
+                IO.frmEdit = null;
+            }
+            Assert.True(IO.CheckIfSaved());
+        }
+
+        [Fact]
+        public void PasswordHashIsLowercaseMd5()
+        {
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Crypt.GetMD5Hash("abc"));
+        }
+    }
+}
