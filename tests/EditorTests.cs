@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Dralenix;
 using Obdalia;
@@ -103,9 +104,11 @@ namespace Tests
         public void MoveToTakesItsFlagsFromTheStatementAndHandsBackItsCode()
         {
             FormEdit editor = OpenEditor(Program, 0);
-            Mt.Exec("cmdData.parami = 2");
             try
             {
+                // as the editor's MoveTo button does
+                editor.DeactivateReadCmdLinkedMain();
+                Mt.Exec("cmdData.parami = 2");
                 FormMoveTo moveTo = new FormMoveTo();
                 moveTo.inputCmd = "MoveTo 1 \"X1Y0Z1\" \"CS2\"";
                 moveTo.Show();
@@ -114,9 +117,10 @@ namespace Tests
                 Assert.True(((CheckBox)moveTo.Controls["checkBoxUseZ"]).Checked);
                 Assert.Equal("Needle", moveTo.Controls["comboBoxCoordSystem"].Text);
                 Click(moveTo, "buttonOk");
-                Assert.StartsWith("MoveTo 2 \"X1Y0Z1\" \"CS2\"", Code(editor));
+                Assert.StartsWith("A 1;\nMoveTo 2 \"X1Y0Z1\" \"CS2\"", Code(editor).Replace("\r", ""));
 
                 string before = Code(editor);
+                editor.DeactivateReadCmdLinkedMain();
                 FormMoveTo aborted = new FormMoveTo();
                 aborted.Show();
                 Click(aborted, "buttonAbort");
@@ -129,15 +133,41 @@ namespace Tests
         }
 
         [Fact]
-        public void CoordinateSystemOkInsertsSetCoordSysAndRequestsARedraw()
+        public void ThreeEditsInARowReplaceTheirStatements()
         {
-            FormEdit editor = OpenEditor(Program, Program.Length);
+            FormEdit editor = OpenEditor(Program, 0);
             try
             {
+                ((RadioButton)editor.Controls["rbEditCmd"]).Checked = true;
+                // each edit leaves the caret on the next statement
+                for (int n = 0; n < 3; n++)
+                {
+                    FormArc arc = new FormArc();
+                    arc.Show();
+                    Click(arc, "buttonOk");
+                }
+                Assert.Equal(3, Code(editor).Split(new[] { "Arc " }, StringSplitOptions.None).Length - 1);
+                foreach (string statement in new[] { "A 1", "B 2", "C 4" })
+                    Assert.DoesNotContain(statement, Code(editor));
+            }
+            finally
+            {
+                editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CoordinateSystemEditKeepsItsFlagsAndRequestsARedraw()
+        {
+            const string coordSys = "SetCoordSys \"X1Y1Z1\" \"C2N\"\n               1.00    2.00    3.00 ;\n";
+            FormEdit editor = OpenEditor(coordSys + Program, 1);
+            try
+            {
+                ((RadioButton)editor.Controls["rbEditCmd"]).Checked = true;
                 FormRefOffset refOffset = new FormRefOffset();
                 refOffset.Show();
                 Click(refOffset, "buttonOk");
-                Assert.Contains("SetCoordSys \"X1Y1Z0\"", Code(editor));
+                Assert.Equal(coordSys + Program, Code(editor).Replace("\r", ""));
                 Assert.Equal(1, Mt.ReadInt("CtrlGlb.redraw"));
                 Mt.Exec("CtrlGlb.redraw = 0");
 
@@ -150,6 +180,33 @@ namespace Tests
             finally
             {
                 editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheFileTheEditorLoaded()
+        {
+            string loaded = Path.GetTempFileName(), other = Path.GetTempFileName();
+            File.WriteAllText(loaded, Program);
+            File.WriteAllText(other, "other;\n");
+            IO.loadedPath = loaded;
+            FormEdit editor = new FormEdit(null, 0);
+            try
+            {
+                editor.Show();
+                // the main window opens another file meanwhile
+                IO.loadedPath = other;
+                editor.Controls["textBoxCode"].Text += "D 5;\n";
+                Click(editor, "buttonSave");
+                Assert.Equal(Program + "D 5;\n", File.ReadAllText(loaded).Replace("\r", ""));
+                Assert.Equal("other;\n", File.ReadAllText(other));
+            }
+            finally
+            {
+                editor.Dispose();
+                IO.loadedPath = null;
+                IO.frmEdit = null;
+                Mt.Exec("CtrlGlb.redraw = 0");
             }
         }
 

@@ -14,12 +14,14 @@ namespace Tests
             Mtasc.Init(AppDomain.CurrentDomain.BaseDirectory, "Tests", new CMtAppProp());
         }
 
-        static TrvPanelForm OpenPage(string nodeName, Form host)
+        static TrvPanelForm OpenPage(string nodeName, Form host, int leaveOption = -1)
         {
             Panel panel = new Panel();
             host.Controls.Add(panel);
             host.Show();
             RadioButton[] opts = { new RadioButton(), new RadioButton(), new RadioButton() };
+            if (leaveOption >= 0)
+                opts[leaveOption].Checked = true;
             return TrvPanelForm.NewTrvPanelForm(new TreeNode { Name = nodeName }, panel, opts);
         }
 
@@ -33,6 +35,20 @@ namespace Tests
                 Assert.Equal("8000", page.Controls["txtBackgrFrq"].Text);
                 Assert.Equal("10", page.Controls["txtBackgrWait"].Text);
                 Assert.False(page.dirty);
+            }
+        }
+
+        [Fact]
+        public void AFailedSaveKeepsThePageOpen()
+        {
+            using (Form host = new Form())
+            {
+                // Control Timing refuses to be saved to the controller
+                TrvPanelForm page = OpenPage("LaaCtrlTiming", host, 1);
+                page.Controls["txtBackgrFrq"].Text = "9000";
+                DralenixTests.CloseDialogsSoon();
+                page.Close();
+                Assert.False(page.IsDisposed);
             }
         }
 

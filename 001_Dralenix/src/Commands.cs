@@ -13,6 +13,8 @@ namespace Dralenix
 		private int nCmd;
 		private int[] selStart;
 		public  int iCmdCurrent;
+		// The span that SelectCommandByTextSelection selected last.
+		public  int selectedStart, selectedLength;
 		private string[] cmdlist;
 		
 		public Commands(TextBoxBase code)
@@ -49,6 +51,8 @@ namespace Dralenix
 		{
 			int i;
 
+			selectedStart = text.SelectionStart;
+			selectedLength = 0;
 			if (nCmd == 0) { return; }
 			
 			for(i=0; i<nCmd; i++) {
@@ -57,18 +61,18 @@ namespace Dralenix
 			// Mode 0 puts the caret at the statement start, 1 selects it, 2 puts the caret after
 			// it.
 			if (editMode == 0) {
-				text.Select(selStart[i], 0);
+				Select(text, selStart[i], 0);
 			} else if (editMode == 1) {
 				if (i < nCmd) {
-					text.Select(selStart[i], selStart[i+1] - selStart[i]);
+					Select(text, selStart[i], selStart[i+1] - selStart[i]);
 				} else {
-					text.Select(selStart[i], 0);
+					Select(text, selStart[i], 0);
 				}
 			} else if (editMode == 2) {
 				if (i < nCmd) {
-					text.Select(selStart[i+1], 0);
+					Select(text, selStart[i+1], 0);
 				} else {
-					text.Select(selStart[i], 0);
+					Select(text, selStart[i], 0);
 				}
 			}
 			iCmdCurrent = i;
@@ -86,6 +90,13 @@ namespace Dralenix
 			}
 			text.Select(selStart[i], selStart[i+1] - selStart[i]);
 			iCmdCurrent = i;
+		}
+		
+		private void Select(TextBoxBase text, int start, int length)
+		{
+			selectedStart = start;
+			selectedLength = length;
+			text.Select(start, length);
 		}
 		
 		public string GetCmdLinked(int editMode)

@@ -22,6 +22,11 @@ namespace Dralenix
         /// </summary>
         private int editMode = 2;
 
+        /// <summary>
+        /// The file the shown text was loaded from; the main window may load another meanwhile.
+        /// </summary>
+        private string filePath;
+
         public bool modified = false;
 
         private System.ComponentModel.IContainer components = null;
@@ -62,6 +67,7 @@ namespace Dralenix
             rbEditCmd.Text = Localize.Texts("editCmd");
             rbNewAfter.Text = Localize.Texts("newAfter");
 
+            filePath = IO.loadedPath;
             if (IO.loadedPath != null && File.Exists(IO.loadedPath))
             {
                 textBoxCode.Text = File.ReadAllText(IO.loadedPath);
@@ -93,14 +99,22 @@ namespace Dralenix
         public void ActivateInsertCmd(string code)
         {
             if (code != "")
-                textBoxCode.SelectedText = code.Replace("\n", Environment.NewLine);
+            {
+                // The span comes from Commands, not from the TextBox, whose selection Mono does not
+                // keep reliably after a multi-line insert.
+                int start = commands.selectedStart;
+                code = code.Replace("\n", Environment.NewLine);
+                textBoxCode.Text = textBoxCode.Text.Remove(start, commands.selectedLength).Insert(start, code);
+                textBoxCode.Select(start + code.Length, 0);
+                textBoxCode.ScrollToCaret();
+            }
             textBoxCode.Enabled = true;
             textBoxCode.Focus();
         }
 
         public void SaveFile()
         {
-            if (IO.loadedPath == null)
+            if (filePath == null)
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 dlg.Filter = "Disoft Files (*.t)|*.t";
@@ -109,10 +123,11 @@ namespace Dralenix
                     return;
                 File.WriteAllText(dlg.FileName, textBoxCode.Text);
                 IO.LoadDisoftFile(dlg.FileName);
+                filePath = dlg.FileName;
             }
             else
             {
-                File.WriteAllText(IO.loadedPath, textBoxCode.Text);
+                File.WriteAllText(filePath, textBoxCode.Text);
             }
             modified = false;
             Mt.Exec("CtrlGlb.redraw = 1");

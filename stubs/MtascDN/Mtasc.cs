@@ -173,6 +173,14 @@ namespace Obdalia
                 CmdDataRead(Value(m.Groups[1].Value).ToString());
                 return null;
             }
+            if ((m = Regex.Match(s, @"^DisPump\.setCartrIndex\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase)).Success)
+            {
+                // The pump has one current cartridge, which both settings reads give.
+                object n = Value(m.Groups[1].Value);
+                store["scall MtApp.xml.Disoft.CartrList.!A?iCurr"] = n;
+                store["scall MtApp.xml.Privavio.CartrList.!A?iCurr"] = n;
+                return null;
+            }
             int eq = AssignPos(s);
             if (eq > 0)
             {
@@ -286,10 +294,22 @@ namespace Obdalia
         /// <summary>
         /// Reads the numbers of a statement outside its quotes: with a count one more than a multiple
         /// of mtag[0].vdim the first is cmdData.parami; the rest, in rows of vdim, are cmdData.p0, or
-        /// cmdData.p0, cmdData.pm and cmdData.p1.
+        /// cmdData.p0, cmdData.pm and cmdData.p1. Its quoted flags give the bits of cmdData.type:
+        /// X1Y1 0x1, Z1 0x2, C1 0x4, C2 0x8, a trailing N 0x10.
         /// </summary>
         static void CmdDataRead(string stmt)
         {
+            int type = 0;
+            foreach (Match q in Regex.Matches(stmt, "\"([^\"]*)\""))
+            {
+                string f = q.Groups[1].Value;
+                if (f.Contains("X1Y1")) type |= 0x1;
+                if (f.Contains("Z1")) type |= 0x2;
+                if (f.Contains("C1")) type |= 0x4;
+                if (f.Contains("C2")) type |= 0x8;
+                if (f.EndsWith("N")) type |= 0x10;
+            }
+            store["cmdData.type"] = type;
             int vdim = Convert.ToInt32(Value("mtag[0].vdim"));
             List<object> nums = new List<object>();
             foreach (string tok in Regex.Replace(stmt, "\"[^\"]*\"", " ").Split(new[] { ' ', '\t', '\r', '\n', ';' }, StringSplitOptions.RemoveEmptyEntries))

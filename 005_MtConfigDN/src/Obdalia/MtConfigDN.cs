@@ -408,6 +408,7 @@ namespace MtConfigDN
 			catch (Exception ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.Message);
+				e.Cancel = true;
 				// Focus moves to txtError after this handler returns, on one timer tick.
 				tmrSetFocusErr.Start();
 			}
