@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using Dralenix;
 using Obdalia;
@@ -19,6 +20,20 @@ namespace Tests
                 using (Image img = cam.GetImage())
                 {
                     Assert.Equal(new Size(1280, 1024), img.Size);
+                }
+
+                // a save that fails gives no image
+                string imagePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Dralenix", "ctmp.jpg");
+                File.Delete(imagePath);
+                Directory.CreateDirectory(imagePath);
+                try
+                {
+                    DralenixTests.CloseDialogsSoon();
+                    Assert.Null(cam.GetImage());
+                }
+                finally
+                {
+                    Directory.Delete(imagePath);
                 }
             }
             finally

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Dralenix;
 using Obdalia;
@@ -65,6 +67,13 @@ namespace Tests
                 cmds.SelectCommandByTextSelection(tb, 2);
                 Assert.Equal(startC, tb.SelectionStart);
 
+                // a line with two delimiters is one statement; its first line selects it
+                tb.Text = "A 1; }\nB 2;\n";
+                Commands braces = new Commands(tb);
+                braces.SelectCommandByLineIndex(tb, 1);
+                Assert.Equal("B 2;\n", tb.SelectedText);
+                Assert.Equal("B 2", braces.GetCmdLinked(1).Trim());
+
                 tb.Text = "no statement here";
                 Commands none = new Commands(tb);
                 none.SelectCommandByTextSelection(tb, 1);
@@ -116,6 +125,8 @@ namespace Tests
                 Assert.False(((CheckBox)moveTo.Controls["checkBoxUseY"]).Checked);
                 Assert.True(((CheckBox)moveTo.Controls["checkBoxUseZ"]).Checked);
                 Assert.Equal("Needle", moveTo.Controls["comboBoxCoordSystem"].Text);
+                // typed text that names no coordinate system is not taken
+                moveTo.Controls["comboBoxCoordSystem"].Text = "Nedle";
                 Click(moveTo, "buttonOk");
                 Assert.StartsWith("A 1;\nMoveTo 2 \"X1Y0Z1\" \"CS2\"", Code(editor).Replace("\r", ""));
 
@@ -129,6 +140,36 @@ namespace Tests
             finally
             {
                 editor.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MoveToSettingsAreWrittenOnlyWhenAllParse()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Mt.Exec("PGlb.retractZ = 5.5");
+            FormMoveToSettings settings = new FormMoveToSettings(), wrong = new FormMoveToSettings();
+            try
+            {
+                settings.Show();
+                settings.DialogResult = DialogResult.OK;
+                string output = DralenixTests.EngineOutput(() => settings.Close());
+                Assert.Contains("mtasc> PGlb.retractZ = 5.5", output);
+                Assert.Contains("mtasc> MtApp.xml._Save", output);
+
+                wrong.Show();
+                wrong.Controls["textBoxSpeed"].Text = "fast";
+                wrong.DialogResult = DialogResult.OK;
+                DralenixTests.CloseDialogsSoon();
+                Assert.DoesNotContain("PGlb.", DralenixTests.EngineOutput(() => wrong.Close()));
+                Assert.True(wrong.Visible);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Mt.Exec("PGlb.retractZ = 5.0");
+                wrong.Dispose();
             }
         }
 

@@ -109,6 +109,7 @@ namespace Dralenix
             if (ICube.ICubeSDK_SetCallback(camIndex, 0, faddr, 0) != 0)
             {
                 MessageBox.Show(Localization.Localize.Texts("ErrorNoCam"));
+                ICube.ICubeSDK_Close(camIndex);
                 return -1;
             }
 
@@ -147,7 +148,10 @@ namespace Dralenix
 
             int error = ICube.ICubeSDK_SaveToFile(camIndex, imagePath);
             if (error != 0)
+            {
                 MessageBox.Show("CamError: " + error.ToString());
+                return null;
+            }
             System.Threading.Thread.Sleep(500);
             
             // Image.FromFile keeps the file open for as long as the returned image lives.
@@ -185,10 +189,13 @@ namespace Dralenix
             // Get Camera Name
             StringBuilder sName = new StringBuilder();
             ICube.ICubeSDK_GetName(camIndex, sName);
-            // With an empty camera name the form is never shown and the timer never starts, but
-            // the camera stays running.
+            // With an empty camera name the form is never shown and the camera is stopped again.
             if (sName.ToString() == "")
+            {
+                stopCam();
+                f.Dispose();
                 return;
+            }
             f.Text = sName.ToString();
 
             // Closing Event
@@ -294,7 +301,9 @@ namespace Dralenix
             lock (frameLock)
             {
                 // Only the swap into actImg is locked; copying and rotation happen outside the
-                // lock.
+                // lock. The frame it replaces is released.
+                if (actImg != null)
+                    actImg.Dispose();
                 actImg = Rotate(actTmpImg);
             }
             

@@ -30,9 +30,6 @@ namespace Dralenix
 			// A trailing newline gives the last delimiter line a following line, so
 			// GetFirstCharIndexFromLine(i + 1) yields its start.
 			if (lines[lines.Length-1].Length > 0) { code.AppendText("\n"); }
-			// Splitting per character, not per line, so cmdlist entries can differ from selStart
-			// spans when a line has several delimiters.
-			cmdlist = code.Text.Split(cmdDelimiters);
 			selStart = new int[nCmd + 1];
 			selStart[0] = -1;
 			int index = 0;
@@ -44,6 +41,12 @@ namespace Dralenix
 					index = index + 1;
 					selStart[index] = code.GetFirstCharIndexFromLine(i + 1);
 				}
+			}
+			// Each statement is its selStart span up to its first delimiter, so a line with
+			// several delimiters still gives one statement.
+			cmdlist = new string[nCmd];
+			for (int i=0; i<nCmd; i++) {
+				cmdlist[i] = code.Text.Substring(selStart[i], selStart[i+1] - selStart[i]).Split(cmdDelimiters)[0];
 			}
 		}
 
@@ -86,7 +89,7 @@ namespace Dralenix
 			
 			yypos = text.GetFirstCharIndexFromLine(lineIndex);
 			for(i=0; i<nCmd-1; i++) {
-				if (yypos <= selStart[i+1]) { break; }
+				if (yypos < selStart[i+1]) { break; }
 			}
 			text.Select(selStart[i], selStart[i+1] - selStart[i]);
 			iCmdCurrent = i;

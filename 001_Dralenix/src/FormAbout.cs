@@ -17,7 +17,7 @@ namespace Dralenix
         {
             // The version is the executing assembly's version number.
             textBoxAbout.Text = Localization.Localize.Texts("Title") + " Version: " +
-                Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\n" +
+                Assembly.GetExecutingAssembly().GetName().Version.ToString() + Environment.NewLine +
                 Localization.Localize.Texts("aboutString");
 
             // Same icon resource as the pump form.

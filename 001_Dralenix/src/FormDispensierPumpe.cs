@@ -40,8 +40,9 @@ namespace Dralenix
 
         private void buttonPumpUpLim_Click(object sender, EventArgs e)
         {
-            while (mutexFlag)
-                Thread.Sleep(100);
+            // Only this UI thread clears the flag, so waiting for it would never end.
+            if (mutexFlag)
+                return;
             mutexFlag = true;
             this.Focus();   // to remove focus from textBox
 
@@ -307,20 +308,20 @@ namespace Dralenix
         
         private void comboBoxCartridge_SelectedIndexChanged(object sender, EventArgs e)
         {
-            loadCartridge(comboBoxCartridge.Items[comboBoxCartridge.SelectedIndex].ToString());
+            loadCartridge(comboBoxCartridge.SelectedIndex);
         }
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
             FormDisPumpEdit disPumpEdit = new FormDisPumpEdit();
             SelectedCartridgeName = comboBoxCartridge.Text;
-            disPumpEdit.Cartridge = getCartridgeByName(SelectedCartridgeName);
+            disPumpEdit.Cartridge = Cartridges[comboBoxCartridge.SelectedIndex];
             if (disPumpEdit.ShowDialog() == DialogResult.OK)
             {
                 // Reloaded first so the list holds the edited values, then the edited cartridge is
-                // shown by name.
+                // shown by its index.
                 refreshData();
-                loadCartridge(disPumpEdit.Cartridge.Name);
+                loadCartridge(disPumpEdit.Cartridge.index);
             }
         }
         #endregion  // Base

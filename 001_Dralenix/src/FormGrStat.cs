@@ -450,8 +450,9 @@ namespace Dralenix
                     stopwatchDispense.Stop();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Mt.MsgBox(ex.Message);
             }
         }
 
@@ -838,6 +839,7 @@ namespace Dralenix
                             IO.frmEdit.Show();
                         }
                     }
+                    form.Dispose();
                 }
                 else // Password is NOT set
                 {
@@ -949,6 +951,7 @@ namespace Dralenix
             // visible. The cartridge name is refreshed after it closes.
             formDispense = new FormDispensierPumpe();
             formDispense.ShowDialog();
+            formDispense.Dispose();
 
             updateSelectedCartridge();
         }

@@ -385,6 +385,7 @@ namespace Dralenix
             //
             // comboBoxCoordSystem
             //
+            this.comboBoxCoordSystem.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxCoordSystem.FormattingEnabled = true;
             this.comboBoxCoordSystem.Location = new System.Drawing.Point(349, 10);
             this.comboBoxCoordSystem.Name = "comboBoxCoordSystem";

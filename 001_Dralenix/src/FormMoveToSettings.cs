@@ -35,15 +35,15 @@ namespace Dralenix
             textBoxVmaxVX.Text = Mt.ReadObject("MtApp.xml.MtDrv.fag.v0.vMaxV.!A!v0").obj.ToString();
             textBoxVmaxVY.Text = Mt.ReadObject("MtApp.xml.MtDrv.fag.v0.vMaxV.!A!v1").obj.ToString();
             textBoxVmaxVZ.Text = Mt.ReadObject("MtApp.xml.MtDrv.fag.v0.vMaxV.!A!v2").obj.ToString();
-            textBoxRetractZ.Text = Mt.ReadObject("PGlb.retractZ").obj.ToString();
+            textBoxRetractZ.Text = Mt.ReadObject("PGlb.retractZ").obj.ToString(Mt.ciFormat);
         }
 
         private void FormMoveToSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (DialogResult == DialogResult.OK)
             {
-                // If one field fails to parse, the message is shown and that field and the later
-                // ones stay 0. These zeros are still written.
+                // If one field fails to parse, the message is shown, nothing is written and the
+                // closing is cancelled.
                 double d = 0, a = 0, r = 0;
                 try
                 {
@@ -51,7 +51,7 @@ namespace Dralenix
                     a = double.Parse(textBoxAccel.Text, Mt.ciFormat);
                     r = double.Parse(textBoxRetractZ.Text, Mt.ciFormat);
                 }
-                catch (Exception ex) { MessageBox.Show(ex.Message); }
+                catch (Exception ex) { MessageBox.Show(ex.Message); e.Cancel = true; return; }
                 Mt.Exec("PGlb.speedFast = " + d.ToString(Mt.ciFormat));
                 Mt.Exec("PGlb.accelFast = " + a.ToString(Mt.ciFormat));
                 Mt.Exec("PGlb.retractZ = " + r.ToString(Mt.ciFormat));

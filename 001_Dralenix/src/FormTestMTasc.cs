@@ -112,8 +112,10 @@ namespace Dralenix {
                     runCnt++;
                     labelCallLevel.Text = runCnt.ToString();
                     if (runCnt == 1) {
+                        timer1.Tag = cmdText;
                         timer1.Enabled = true;
                     } else if (runCnt == 2) {
+                        timer2.Tag = cmdText;
                         timer2.Enabled = true;
                     }
                 }
@@ -131,14 +133,14 @@ namespace Dralenix {
 
         private void timer1_Tick(object sender, System.EventArgs e) {
             timer1.Enabled = false;
-            Mt.Exec(cmdText);
+            Mt.Exec((string)timer1.Tag);
             runCnt--;
             labelCallLevel.Text = runCnt.ToString();
         }
 
         private void timer2_Tick(object sender, System.EventArgs e) {
             timer2.Enabled = false;
-            Mt.Exec(cmdText);
+            Mt.Exec((string)timer2.Tag);
             runCnt--;
             labelCallLevel.Text = runCnt.ToString();
         }

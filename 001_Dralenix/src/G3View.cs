@@ -375,6 +375,7 @@ namespace Dralenix
       format.Alignment = align;
       
       gBmpShapes.DrawString(str, font, brush, fillRectangle, format);
+      format.Dispose();
     } // DrawString();
 
     /// <summary>
@@ -396,13 +397,13 @@ namespace Dralenix
       double val = 0.0;
       int x = 0;
       int y = 0;
-      Font font = new Font("Arial", 10);
-      SolidBrush brush = new SolidBrush(Color.FromArgb(128,200,200,200));
-      Pen pen = new Pen(Color.FromArgb(200, oci == 0 ? 200 : 0 , oci == 1 ? 200 : 0, oci == 2 ? 200 : 0), 2);
       
       // Skips axes that are nearly perpendicular to the screen.
       if (vabsi < 0.5*scaleFact && vabsj < 0.5*scaleFact)
         return;
+      Font font = new Font("Arial", 10);
+      SolidBrush brush = new SolidBrush(Color.FromArgb(128,200,200,200));
+      Pen pen = new Pen(Color.FromArgb(200, oci == 0 ? 200 : 0 , oci == 1 ? 200 : 0, oci == 2 ? 200 : 0), 2);
       
       if (vabsi > vabsj)
       {
@@ -456,6 +457,9 @@ namespace Dralenix
           while(true);
         }
       }
+      font.Dispose();
+      brush.Dispose();
+      pen.Dispose();
       frm.pboxShapes.Invalidate();
     } // DrawScale()
 
