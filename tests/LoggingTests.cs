@@ -15,13 +15,21 @@ namespace Tests
             log.Start();
             log.AddMessage("first");
             Thread.Sleep(300);
-            log.AddMessage("second");
+            // a write that fails while the file is locked is tried again later
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                log.AddMessage("second");
+                Thread.Sleep(300);
+            }
             Thread.Sleep(300);
+            // Stop writes what is still queued
+            log.AddMessage("third");
             log.Stop();
             string[] lines = File.ReadAllLines(path);
-            Assert.Equal(2, lines.Length);
+            Assert.Equal(3, lines.Length);
             Assert.EndsWith(" - first", lines[0]);
             Assert.EndsWith(" - second", lines[1]);
+            Assert.EndsWith(" - third", lines[2]);
         }
 
         [Fact]

@@ -46,8 +46,8 @@ namespace Logging
 		{
 			if( running == false ) 
 			{
-				worker.Start();
 				running = true;
+				worker.Start();
 			}
 		}
 		
@@ -57,11 +57,11 @@ namespace Logging
 			{
 				lock( messageLock ) 
 				{
-					// Aborting while holding messageLock means the worker cannot be mid-write when
-					// the abort lands; it is sitting in Sleep or waiting for the lock.
-					worker.Abort();
+					// The worker wakes, writes what is still queued and ends.
 					running = false;
+					Monitor.Pulse( messageLock );
 				}
+				worker.Join();
 			}
 		}
 		
@@ -82,23 +82,31 @@ namespace Logging
 				{
 					if( messageQueue.Count > 0 ) 
 					{
-						// With append false, each batch reopens the file in overwrite mode, so
-						// only the most recent batch survives.
-						StreamWriter writer = new StreamWriter( loggingPath, append, Encoding.UTF8 );
-						
-						foreach( string entry in messageQueue ) 
+						try
 						{
-							writer.WriteLine( entry );
+							// With append false, each batch reopens the file in overwrite mode, so
+							// only the most recent batch survives.
+							using( StreamWriter writer = new StreamWriter( loggingPath, append, Encoding.UTF8 ) )
+							{
+								foreach( string entry in messageQueue ) 
+								{
+									writer.WriteLine( entry );
+								}
+								
+								writer.Flush();
+							}
+							messageQueue.Clear();
 						}
-						
-						messageQueue.Clear();
-						
-						writer.Flush();
-						writer.Close();
+						catch( IOException )
+						{
+							// The lines stay queued and the next batch tries again.
+						}
 					}
+					
+					if( running == false )
+						return;
+					Monitor.Wait( messageLock, delay );
 				}
-				
-				Thread.Sleep( delay );
 			}
 		}
 	}
