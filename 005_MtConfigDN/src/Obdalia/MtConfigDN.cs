@@ -202,22 +202,26 @@ namespace MtConfigDN
 				throw new Exception("Internal Error 1 in SmcExec");
 			}
 			pSmcCount += 1;
-			Mtasc.Exec("smc.lock; smc.get \"" + InsBsqDupBs(Cmd) + "\";");
-			int ret = ReadInt("smc.ObjType", 0, false);
-			if (ret == 0)
+			try
 			{
-				string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
-				string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", Cmd, ErrObj);
-				// The controller is unlocked and the counter restored before throwing, so the next
-				// call is not blocked.
+				Mtasc.Exec("smc.lock; smc.get \"" + InsBsqDupBs(Cmd) + "\";");
+				int ret = ReadInt("smc.ObjType", 0, false);
+				if (ret == 0)
+				{
+					string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
+					string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", Cmd, ErrObj);
+					if (txtMessage != null)
+						txtMessage.AppendText(bs);
+					throw new Exception(bs);
+				}
+			}
+			finally
+			{
+				// The controller is unlocked and the counter restored on every way out, also when
+				// the controller throws, so the next call is not blocked.
 				Mtasc.Exec("smc.unlock;");
 				pSmcCount -= 1;
-				if (txtMessage != null)
-					txtMessage.AppendText(bs);
-				throw new Exception(bs);
 			}
-			Mtasc.Exec("smc.unlock;");
-			pSmcCount -= 1;
 		}
 
 		/// <summary>
@@ -227,26 +231,31 @@ namespace MtConfigDN
 		internal static object SmcDataRead(string mtdata)
 		{
 			pSmcCount += 1;
-			Mtasc.Exec("smc.lock; smc.get \"" + InsBsqDupBs(mtdata) + "\";");
-			int ret = ReadInt("smc.ObjType", 0, false);
-			if (ret == 0)
+			try
 			{
-				string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
+				Mtasc.Exec("smc.lock; smc.get \"" + InsBsqDupBs(mtdata) + "\";");
+				int ret = ReadInt("smc.ObjType", 0, false);
+				if (ret == 0)
+				{
+					string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
+					string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", mtdata, ErrObj);
+					if (txtMessage != null)
+					{
+						txtMessage.AppendText(bs);
+						return null;
+					}
+					MessageBox.Show(bs);
+					throw new Exception(bs);
+				}
+				object obj = ReadObject("smc.obj").obj;
+				return obj;
+			}
+			finally
+			{
+				// As in SmcExec, also when the controller throws.
 				Mtasc.Exec("smc.unlock;");
 				pSmcCount -= 1;
-				string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", mtdata, ErrObj);
-				if (txtMessage != null)
-				{
-					txtMessage.AppendText(bs);
-					return null;
-				}
-				MessageBox.Show(bs);
-				throw new Exception(bs);
 			}
-			object obj = ReadObject("smc.obj").obj;
-			Mtasc.Exec("smc.unlock;");
-			pSmcCount -= 1;
-			return obj;
 		}
 
 		/// <summary>

@@ -62,6 +62,7 @@ namespace MtConfigDN.LAA
         public void Dispose()
         {
             gr.Dispose();
+            bmgr.Dispose();
             penBlank.Dispose();
             penCto.Dispose();
             penScale.Dispose();
