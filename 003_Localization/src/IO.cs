@@ -27,6 +27,8 @@ namespace Localization
                     Data.Project proj = new Data.Project(name);
                     StreamReader sr = new StreamReader(file);
                     Data.Project.Key cur_key = null;
+                    // The reader is closed after the loop, also when a line does not parse.
+                    using (sr)
                     while (!sr.EndOfStream)
                     {
                         var line = sr.ReadLine();
