@@ -4,6 +4,7 @@ set -u
 cd "$(dirname "$0")/.."
 dotnet build Dralenix.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 cd tests/bin/Debug/net48
+rm -f ../../../results.xml
 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe Tests.dll -noshadow -parallel none -xml ../../../results.xml
 rc=$?
 total=$(grep -o 'total="[0-9]*"' ../../../results.xml | head -1 | tr -dc 0-9)
