@@ -1,7 +1,5 @@
 using System;
-using System.Linq;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace Localization
 {
@@ -17,18 +15,17 @@ namespace Localization
             foreach (string file in files)
             {
                 // Any path containing ".lang" anywhere matches, not just the extension.
-                if (file.Contains(".lang"))
+                if (file.Contains("." + EXTENSION))
                 {
                     // Project name is the file name up to its first dot, so "Game.en.lang" becomes
                     // "Game".
-                    var trough = file.Split('\\', Path.DirectorySeparatorChar);
-                    string[] ads = trough[trough.Length - 1].Split('.');
-                    string name = ads[0];
+                    var pathParts = file.Split('\\', Path.DirectorySeparatorChar);
+                    string[] nameParts = pathParts[pathParts.Length - 1].Split('.');
+                    string name = nameParts[0];
                     Data.Project proj = new Data.Project(name);
-                    StreamReader sr = new StreamReader(file);
                     Data.Project.Key cur_key = null;
                     // The reader is closed after the loop, also when a line does not parse.
-                    using (sr)
+                    using (StreamReader sr = new StreamReader(file))
                     while (!sr.EndOfStream)
                     {
                         var line = sr.ReadLine();
@@ -36,9 +33,7 @@ namespace Localization
                         // "<title>" names key "title".
                         if (line.Contains("<"))
                         {
-                            string key = line;
-                            key = key.Replace("<", "");
-                            key = key.Replace(">", "");
+                            string key = line.Replace("<", "").Replace(">", "");
                             // The previous key is committed only when the next one begins; the
                             // last is added after the loop.
                             if (cur_key != null)
