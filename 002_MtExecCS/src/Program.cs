@@ -20,20 +20,19 @@ namespace MtExecCS
             m_prop.execMode = 0;
             m_prop.g3Mode = 0;
             m_prop.initialLang = 69;
-            m_prop.msgBoxStyle = (uint)0x040000;
+            m_prop.msgBoxStyle = 0x040000;
             m_prop.peekMode = 0;
             m_prop.traceMode = 2;
             m_prop.useDelegates = 0;
 
             Mtasc.Init(fi.DirectoryName, "MtExec", m_prop);
 
-            if (args.GetLength(0) > 0)
+            if (args.Length > 0)
             {
                 Console.WriteLine(args[0]);
 
-                String cmd = args[0];
                 // Backslashes are doubled because the path goes inside a quoted fcall string.
-                cmd = cmd.Replace("\\", "\\\\");
+                String cmd = args[0].Replace("\\", "\\\\");
                 Mtasc.Exec(String.Format("fcall \"{0}\"", cmd));
             }
 
