@@ -97,7 +97,7 @@ namespace Dralenix
             ICube.ICubeSDK_Open(camIndex);
 
             // Set Mode
-            ICube.ICubeSDK_SetMode(camIndex, 5); // mode = 5 
+            ICube.ICubeSDK_SetMode(camIndex, ICube.MODE_1280x1024);
 
 
             // Set Callback
@@ -106,7 +106,7 @@ namespace Dralenix
             // function pointer.
             IntPtr faddr = Marshal.GetFunctionPointerForDelegate(cb); 
 
-            if (ICube.ICubeSDK_SetCallback(camIndex, 0, faddr, 0) != 0)
+            if (ICube.ICubeSDK_SetCallback(camIndex, 0, faddr, 0) != ICube.IC_SUCCESS)
             {
                 MessageBox.Show(Localization.Localize.Texts("ErrorNoCam"));
                 ICube.ICubeSDK_Close(camIndex);
@@ -147,7 +147,7 @@ namespace Dralenix
                     return null;
 
             int error = ICube.ICubeSDK_SaveToFile(camIndex, imagePath);
-            if (error != 0)
+            if (error != ICube.IC_SUCCESS)
             {
                 MessageBox.Show("CamError: " + error.ToString());
                 return null;
@@ -294,14 +294,14 @@ namespace Dralenix
         /// </summary>
         private int MyCallbackFunc(IntPtr pBuf, int lBufferSize, int pCBContext)
         {
-            byte[] m_ImgBuf = new byte[lBufferSize];
-            Marshal.Copy(pBuf, m_ImgBuf, 0, lBufferSize);
-            Image actTmpImg = CreateBitmapFromRawDataBuffer(m_ImgBuf); // liefert 1280 x 1024 bitmap
+            byte[] imgBuf = new byte[lBufferSize];
+            Marshal.Copy(pBuf, imgBuf, 0, lBufferSize);
+            Image actTmpImg = CreateBitmapFromRawDataBuffer(imgBuf); // liefert 1280 x 1024 bitmap
             
             lock (frameLock)
             {
-                // Only the swap into actImg is locked; copying and rotation happen outside the
-                // lock. The frame it replaces is released.
+                // Copying happens outside the lock; the rotation and the swap into actImg are
+                // locked. The frame it replaces is released.
                 if (actImg != null)
                     actImg.Dispose();
                 actImg = Rotate(actTmpImg);

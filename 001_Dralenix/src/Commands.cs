@@ -83,13 +83,13 @@ namespace Dralenix
 		
 		public void SelectCommandByLineIndex(TextBoxBase text, int lineIndex)
 		{
-			int i, yypos;
+			int i, lineStart;
 			
 			if (nCmd == 0) { return; }
 			
-			yypos = text.GetFirstCharIndexFromLine(lineIndex);
+			lineStart = text.GetFirstCharIndexFromLine(lineIndex);
 			for(i=0; i<nCmd-1; i++) {
-				if (yypos < selStart[i+1]) { break; }
+				if (lineStart < selStart[i+1]) { break; }
 			}
 			text.Select(selStart[i], selStart[i+1] - selStart[i]);
 			iCmdCurrent = i;

@@ -274,7 +274,7 @@ namespace Dralenix
             catch
             {
                 // Unparsable text falls back to the minimum speed and is marked pink.
-                tb.Tag = (double)0.1;
+                tb.Tag = 0.1;
                 tb.BackColor = System.Drawing.Color.Pink;
             }
             

@@ -65,7 +65,7 @@ namespace Dralenix
         /// <param name="file">der Pfad zum File</param>
         public void LoadFile(String file)
         {
-            fileLoaded = new MtFile(file, 1);
+            fileLoaded = new MtFile(file, (int)MtFile.MtFileType.Mtasc);
             textBoxProjectFilename.Text = fileLoaded.title; //MIT Punkt t
             fileLoaded.execGetMinMax();
         }
@@ -78,7 +78,7 @@ namespace Dralenix
             IO.vDim = vdim;
             // Replaces the static default for every instance; it needs at least vdim letters,
             // since Load indexes it per axis.
-            axisLett = (String)Mt.ReadObject(String.Format(mtcAgi + ".axisLett")).obj;
+            axisLett = (String)Mt.ReadObject(mtcAgi + ".axisLett").obj;
 
             // Must be set before Load and timer1 read positions through Mt.cmdGetoc.
             Mt.cmdGetoc = String.Format("(drv.fag {0}).ocRead", mtagI);
@@ -698,12 +698,12 @@ namespace Dralenix
                 // Each axis row gets a quarter of its share, so all rows together fill the top
                 // quarter of Panel2. Example: height 320 and vdim 4 give 80 / 4 = 20 px rows and
                 // font size 14, capped at a tenth of the label width.
-                int fhh = (splitContainer2.Panel2.Height / (int)vdim);
-                fhh = fhh / 4;
-                labCoord[i].Height = labAx[i].Height = fhh;
-                labCoord[i].Top = labAx[i].Top = i * fhh;
+                int rowHeight = (splitContainer2.Panel2.Height / (int)vdim);
+                rowHeight = rowHeight / 4;
+                labCoord[i].Height = labAx[i].Height = rowHeight;
+                labCoord[i].Top = labAx[i].Top = i * rowHeight;
                 labCoord[i].Width = splitContainer2.Panel2.Width - labAx[i].Width;
-                float fsize = fhh - 6;
+                float fsize = rowHeight - 6;
                 if (fsize > labCoord[i].Width / 10)
                 {
                     fsize = labCoord[i].Width / 10;
@@ -786,7 +786,7 @@ namespace Dralenix
         /// <summary>Programm an der Machine starten</summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">Contains the event data.</param>
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void toolStripButtonStart_Click(object sender, EventArgs e)
         {
             IO.RunNc();
         }
@@ -794,7 +794,7 @@ namespace Dralenix
         /// <summary>Programm an der Machine stoppen</summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">Contains the event data.</param>
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButtonStop_Click(object sender, EventArgs e)
         {
             Mt.Exec("_PrgAbort 2");
         }

@@ -193,14 +193,14 @@ namespace Dralenix {
 
 
         private void FormHanddrive_KeyDown(object sender, KeyEventArgs e) {            
-            if (e.KeyValue == 17 && e.Modifiers == Keys.Control) {
+            if (e.KeyCode == Keys.ControlKey && e.Modifiers == Keys.Control) {
                 Mt.Exec("mp_f = PGlb.jogSpeedFast; MvPar;");
             } else
                 pressing = false;            
         }
 
         private void FormHanddrive_KeyUp(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 17 && e.Modifiers == 0) {
+            if (e.KeyCode == Keys.ControlKey && e.Modifiers == Keys.None) {
                 Mt.Exec("mp_f = PGlb.jogSpeedSlow; MvPar;");
             } else
                 pressing = false;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.IO.Ports;
 
 namespace Dralenix
 {
@@ -118,8 +117,8 @@ namespace Dralenix
                 IO.frmEdit.ActivateInsertCmd(generateCode());
             }
 
-            // This runs on OK and Abort alike. 3 is CoordSystem.Program.
-            Mt.Exec("SetMc2Oc 3");
+            // This runs on OK and Abort alike.
+            Mt.Exec("SetMc2Oc " + (int)CoordSystem.Program);
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
@@ -188,27 +187,27 @@ namespace Dralenix
         private string getSelectedXYZModeString()
         {
             string returnString;
-            returnString = ("X");
+            returnString = "X";
 
             if (checkBoxUseX.Checked) {
-                returnString += ("1");
+                returnString += "1";
             }
-            else { returnString += ("0"); }
+            else { returnString += "0"; }
 
-            returnString += ("Y");
+            returnString += "Y";
 
             if (checkBoxUseY.Checked) {
-                returnString += ("1");
+                returnString += "1";
             }
-            else { returnString += ("0"); }
+            else { returnString += "0"; }
 
-            returnString += ("Z");
+            returnString += "Z";
 
             if (checkBoxUseZ.Checked)
             {
-                returnString += ("1");
+                returnString += "1";
             }
-            else { returnString += ("0"); } 
+            else { returnString += "0"; } 
             return returnString;
         }
 
@@ -243,8 +242,7 @@ namespace Dralenix
         private int getSelectedCoordSystemValue()
         {
             // Parses the shown name back to its numeric value.
-            int returnval = (int)Enum.Parse(typeof(CoordSystem), (string)comboBoxCoordSystem.Text);
-            return returnval;
+            return (int)Enum.Parse(typeof(CoordSystem), comboBoxCoordSystem.Text);
         }
 
         private void setCoordSystem(int CoordSysNumber)

@@ -44,17 +44,17 @@ namespace Dralenix
             {
                 // If one field fails to parse, the message is shown, nothing is written and the
                 // closing is cancelled.
-                double d = 0, a = 0, r = 0;
+                double speed = 0, accel = 0, retract = 0;
                 try
                 {
-                    d = double.Parse(textBoxSpeed.Text, Mt.ciFormat);
-                    a = double.Parse(textBoxAccel.Text, Mt.ciFormat);
-                    r = double.Parse(textBoxRetractZ.Text, Mt.ciFormat);
+                    speed = double.Parse(textBoxSpeed.Text, Mt.ciFormat);
+                    accel = double.Parse(textBoxAccel.Text, Mt.ciFormat);
+                    retract = double.Parse(textBoxRetractZ.Text, Mt.ciFormat);
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); e.Cancel = true; return; }
-                Mt.Exec("PGlb.speedFast = " + d.ToString(Mt.ciFormat));
-                Mt.Exec("PGlb.accelFast = " + a.ToString(Mt.ciFormat));
-                Mt.Exec("PGlb.retractZ = " + r.ToString(Mt.ciFormat));
+                Mt.Exec("PGlb.speedFast = " + speed.ToString(Mt.ciFormat));
+                Mt.Exec("PGlb.accelFast = " + accel.ToString(Mt.ciFormat));
+                Mt.Exec("PGlb.retractZ = " + retract.ToString(Mt.ciFormat));
                 // This must follow the accelFast assignment, because mf_r takes the new value.
                 Mt.Exec("mf_r = PGlb.accelFast; mvpar;");
                 // Runs after the PGlb assignments, so the new values are the ones copied.

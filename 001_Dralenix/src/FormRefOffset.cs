@@ -58,7 +58,7 @@ namespace Dralenix
 
                 textBoxOfs[ii] = new TextBox();
                 Obdalia.TmLib.CopyControlDxDy(textBoxOfs0, textBoxOfs[ii], 80 * ii, 0);
-                textBoxOfs[ii].TextChanged += new EventHandler(this.TextChanged);
+                textBoxOfs[ii].TextChanged += new EventHandler(this.textBoxOfs_TextChanged);
                 // The handler is attached before Text is set, so setting Text below re-parses it
                 // into Tag. OK, Teach and MoveTo read Tag, not Text.
                 textBoxOfs[ii].Tag = 0.0; //wert
@@ -97,7 +97,7 @@ namespace Dralenix
                 checkBoxRefNeedle.Visible = false;
         }
 
-        private void TextChanged(object sender, EventArgs e)
+        private void textBoxOfs_TextChanged(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
             try

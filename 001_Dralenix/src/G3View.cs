@@ -259,9 +259,8 @@ namespace Dralenix
         // Deltas are taken from the last mouse position, so each move applies only its increment.
         Mt.Exec(string.Format(Mt.ciFormat,
                               "@vtrans.vtReCalc 'O' {1} {2} {3} {4:F3} {5:F3} {6:F3} {7:F3} {0}",
-                              mtcMtIAgG3, (int)vctrlDcOc, (int)vctrlMode, (int)bitXYZ, (double)rotAng, dx, dy, dz));
-        string cmd = "@fcallP (MtApp.path & \"/DrawCube.ts\") {0} {1}.wdtrans 1;";
-        Mt.ExecFmt(cmd, this.mtcAppIAg, mtcMtIAgG3);
+                              mtcMtIAgG3, (int)vctrlDcOc, (int)vctrlMode, bitXYZ, rotAng, dx, dy, dz));
+        Mt.ExecFmt("@fcallP (MtApp.path & \"/DrawCube.ts\") {0} {1}.wdtrans 1;", this.mtcAppIAg, mtcMtIAgG3);
       }
       // Updated even when no button is down, so the first drag step starts from the press
       // position.
@@ -273,7 +272,7 @@ namespace Dralenix
       this.matI = i;
       // In mat mode the bitXYZ slot carries the standard view index instead.
       Mt.Exec(string.Format(Mt.ciFormat, "@vtrans.vtReCalc 'O' {1} {2} {3} {4:F3} {5:F3} {6:F3} {7:F3} {0}",
-                            mtcMtIAgG3, (int)vctrlDcOc, (int)viewCtrlMode.mat, (int)matI, (double)rotAng, dx, dy, dz));
+                            mtcMtIAgG3, (int)vctrlDcOc, (int)viewCtrlMode.mat, matI, rotAng, dx, dy, dz));
       this.VtransChanged();
     }
 
@@ -490,7 +489,7 @@ namespace Dralenix
       Mt.Exec(mtcAppIAg + ".oc2dc = " + mtcMtIAgG3 + ".wdtrans");
       vctrlMode = viewCtrlMode.ofs;
       Mt.ExecFmt("@vtrans.vtReCalc 'O' {1} {2} {3} {4:F3} {5:F3} {6:F3} {7:F3} {0}",
-                 mtcMtIAgG3, (int)vctrlDcOc, (int)vctrlMode, (int)bitXYZ, (double)rotAng, dx, dy, dz);
+                 mtcMtIAgG3, (int)vctrlDcOc, (int)vctrlMode, bitXYZ, rotAng, dx, dy, dz);
       // Set after the initial recalc, which is therefore sent with 0; later drags default to the x
       // and y axes.
       bitXYZ = 0x03;
