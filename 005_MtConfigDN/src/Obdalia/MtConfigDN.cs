@@ -209,10 +209,10 @@ namespace MtConfigDN
 				if (ret == 0)
 				{
 					string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
-					string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", Cmd, ErrObj);
+					string msg = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", Cmd, ErrObj);
 					if (txtMessage != null)
-						txtMessage.AppendText(bs);
-					throw new Exception(bs);
+						txtMessage.AppendText(msg);
+					throw new Exception(msg);
 				}
 			}
 			finally
@@ -238,17 +238,16 @@ namespace MtConfigDN
 				if (ret == 0)
 				{
 					string ErrObj = (string)Mtasc.ReadObject("smc.Obj").obj;
-					string bs = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", mtdata, ErrObj);
+					string msg = string.Format("\r\nMTASC-Fehler im Smc-Aufruf '{0}': {1}", mtdata, ErrObj);
 					if (txtMessage != null)
 					{
-						txtMessage.AppendText(bs);
+						txtMessage.AppendText(msg);
 						return null;
 					}
-					MessageBox.Show(bs);
-					throw new Exception(bs);
+					MessageBox.Show(msg);
+					throw new Exception(msg);
 				}
-				object obj = ReadObject("smc.obj").obj;
-				return obj;
+				return ReadObject("smc.obj").obj;
 			}
 			finally
 			{
@@ -282,7 +281,7 @@ namespace MtConfigDN
 		protected static string axisLett;
 		public bool dirty;
 		public System.Windows.Forms.Timer tmrSetFocusErr;
-		public Button button1;
+		public Button buttonClose;
 		private Label label1;
 		private Label label2;
 		private Label label3;
@@ -345,7 +344,7 @@ namespace MtConfigDN
 				foreach (Control c in psf.Controls)
 				{
 					if (c.GetType() == typeof(TextBox))
-						c.TextChanged += psf.TextChanged;
+						c.TextChanged += psf.txt_TextChanged;
 				}
 				psf.dirty = false;
 			}
@@ -374,7 +373,7 @@ namespace MtConfigDN
 			}
 		}
 
-		public void TextChanged(object sender, EventArgs e)
+		public void txt_TextChanged(object sender, EventArgs e)
 		{
 			dirty = true;
 		}
@@ -422,7 +421,7 @@ namespace MtConfigDN
 				tmrSetFocusErr.Start();
 			}
 		}
-		private void tmrSetFocuErr_Tick(object sender, EventArgs e)
+		private void tmrSetFocusErr_Tick(object sender, EventArgs e)
 		{
 			if (txtError != null)
 			{
@@ -432,7 +431,7 @@ namespace MtConfigDN
 			tmrSetFocusErr.Stop();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void buttonClose_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
@@ -455,7 +454,7 @@ namespace MtConfigDN
 		{
 			this.components = new System.ComponentModel.Container();
 			this.tmrSetFocusErr = new System.Windows.Forms.Timer(this.components);
-			this.button1 = new Button();
+			this.buttonClose = new Button();
 			this.label1 = new Label();
 			this.label2 = new Label();
 			this.label3 = new Label();
@@ -464,18 +463,18 @@ namespace MtConfigDN
 			// 
 			// tmrSetFocusErr
 			// 
-			this.tmrSetFocusErr.Tick += new EventHandler(this.tmrSetFocuErr_Tick);
+			this.tmrSetFocusErr.Tick += new EventHandler(this.tmrSetFocusErr_Tick);
 			// 
-			// button1
+			// buttonClose
 			// 
-			this.button1.FlatAppearance.BorderColor = Color.White;
-			this.button1.Location = new Point(368, -3);
-			this.button1.Name = "button1";
-			this.button1.Size = new Size(128, 21);
-			this.button1.TabIndex = 2;
-			this.button1.Text = "Data Editor   Close X";
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new EventHandler(this.button1_Click);
+			this.buttonClose.FlatAppearance.BorderColor = Color.White;
+			this.buttonClose.Location = new Point(368, -3);
+			this.buttonClose.Name = "buttonClose";
+			this.buttonClose.Size = new Size(128, 21);
+			this.buttonClose.TabIndex = 2;
+			this.buttonClose.Text = "Data Editor   Close X";
+			this.buttonClose.UseVisualStyleBackColor = true;
+			this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
 			// 
 			// label1
 			// 
@@ -523,7 +522,7 @@ namespace MtConfigDN
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.buttonClose);
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.Name = "TrvPanelForm";
 			this.Text = "TrvSetPanel";

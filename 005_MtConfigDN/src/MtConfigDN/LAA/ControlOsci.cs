@@ -144,7 +144,7 @@ namespace MtConfigDN.LAA
 
                         // A full-height line one column ahead marks the current write position;
                         // the next column overwrites it.
-                        gr.DrawLine(penCto, bmpX + 1, -bmpYMax, bmpX + 1, (float)(bmpYMax));
+                        gr.DrawLine(penCto, bmpX + 1, -bmpYMax, bmpX + 1, bmpYMax);
                         bmpX++; if (bmpX >= bmpIMax) bmpX = 0;
                     }
 

@@ -93,7 +93,7 @@ namespace MtConfigDN.LAA
             this.Name = "LaaCtrlParam";
             this.Text = "LaaCtrlParam";
             this.FormClosed += new FormClosedEventHandler(this.LaaCtrlParam_FormClosed);
-            this.Controls.SetChildIndex(this.button1, 0);
+            this.Controls.SetChildIndex(this.buttonClose, 0);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.pboxTrace, 0);
             ((System.ComponentModel.ISupportInitialize)(this.pboxTrace)).EndInit();

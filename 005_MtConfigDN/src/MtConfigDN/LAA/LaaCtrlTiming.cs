@@ -42,9 +42,9 @@ namespace MtConfigDN.LAA
             this.label4 = new Label();
             this.SuspendLayout();
             // 
-            // button1
+            // buttonClose
             // 
-            this.button1.FlatAppearance.BorderColor = Color.White;
+            this.buttonClose.FlatAppearance.BorderColor = Color.White;
             // 
             // label2
             // 
@@ -125,7 +125,7 @@ namespace MtConfigDN.LAA
             this.Name = "LaaCtrlTiming";
             this.Text = "LaaCtrlTiming";
             this.Load += new EventHandler(this.LaaCtrlTiming_Load);
-            this.Controls.SetChildIndex(this.button1, 0);
+            this.Controls.SetChildIndex(this.buttonClose, 0);
             this.Controls.SetChildIndex(this.txtPidFrq, 0);
             this.Controls.SetChildIndex(this.label1, 0);
             this.Controls.SetChildIndex(this.txtBackgrFrq, 0);
